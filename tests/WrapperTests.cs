@@ -11,7 +11,7 @@ public class WrapperTests
     {
         using ManagedTicketWrapperImpl wrapper = new ManagedTicketWrapperImpl();
         Assert.Equal(2, wrapper.GetObjectCount(Json, "ticket.coupons[*]"));
-        Assert.True(wrapper.CheckIfPropertyExist(Json, "ticket.passenger"));
+        Assert.True(wrapper.CheckIfPropertyExist(Json, "ticket.coupons[*]"));
         Assert.False(wrapper.CheckIfPropertyExist(Json, "ticket.fare"));
         Assert.Equal("DOE/JANE MS", wrapper.GetValueOfTypeString(Json, "ticket.passenger"));
         Assert.Equal(0, wrapper.GetObjectCount("{\"ticket\":", "ticket"));

@@ -10,7 +10,7 @@ namespace SYSALIXJsonParser
             { return JToken.Parse(json).SelectTokens(pattern).Count(); }
 
         public bool CheckIfPropertyExist(string json, string pattern)
-            { return JToken.Parse(json).SelectToken(pattern) != null; }
+            { return JToken.Parse(json).SelectTokens(pattern).Any(); }
 
         public string GetValueOfTypeString(string json, string pattern)
             { return (string)JToken.Parse(json).SelectToken(pattern); }
