@@ -11,9 +11,7 @@ internal class ManagedWrapperImpl : IDisposable
     }
     
     private void DisposeParser() {
-        // Casting through object allows the check whatever the parser type; a null field also
-        // yields null.
-        IDisposable disposable = (object)m_parser as IDisposable;
+        IDisposable disposable = m_parser as IDisposable;
         if (disposable != null) {
             disposable.Dispose();
         }
